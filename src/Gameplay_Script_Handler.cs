@@ -77,7 +77,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		}
 		loadingScreenObject.SetActive (false);
 		
-		if(Application.loadedLevelName == "Level5")
+		if(Application.loadedLevelName == "Level5" || Application.loadedLevelName == "Level6" || Application.loadedLevelName == "Level7" || Application.loadedLevelName == "Level8")
 		{
 		display_objective_dailoug ();
 		}
@@ -344,22 +344,22 @@ public class Gameplay_Script_Handler : MonoBehaviour
                 PlayerPrefs.SetInt("unlockLevel", 6);
                 PlayerPrefs.SetInt("already_level_unlocked", 6);
             }
-            else if (Application.loadedLevelName == "Level7" && PlayerPrefs.GetInt("already_level_unlocked") == 6)
+            else if (Application.loadedLevelName == "Level6" && PlayerPrefs.GetInt("already_level_unlocked") == 6)
             {
                 PlayerPrefs.SetInt("unlockLevel", 7);
                 PlayerPrefs.SetInt("already_level_unlocked", 7);
             }
-            else if (Application.loadedLevelName == "Level8" && PlayerPrefs.GetInt("already_level_unlocked") == 7)
+            else if (Application.loadedLevelName == "Level7" && PlayerPrefs.GetInt("already_level_unlocked") == 7)
             {
                 PlayerPrefs.SetInt("unlockLevel", 8);
                 PlayerPrefs.SetInt("already_level_unlocked", 8);
             }
-            else if (Application.loadedLevelName == "Level9" && PlayerPrefs.GetInt("already_level_unlocked") == 8)
+            else if (Application.loadedLevelName == "Level8" && PlayerPrefs.GetInt("already_level_unlocked") == 8)
             {
                 PlayerPrefs.SetInt("unlockLevel", 9);
                 PlayerPrefs.SetInt("already_level_unlocked", 9);
             }
-            else if (Application.loadedLevelName == "Level10" && PlayerPrefs.GetInt("already_level_unlocked") == 9)
+            else if (Application.loadedLevelName == "Level9" && PlayerPrefs.GetInt("already_level_unlocked") == 9)
             {
                 PlayerPrefs.SetInt("unlockLevel", 10);
                 PlayerPrefs.SetInt("already_level_unlocked", 10);

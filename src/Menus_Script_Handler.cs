@@ -181,6 +181,7 @@ public class Menus_Script_Handler : MonoBehaviour, IinAppPurchaseEvents
 
 	public void RestoreButtonClick() 
 	{
+		AndroidInAppPurchases.RestorePurchases(this);
 	}
 
 	public void inviteFreinds()
@@ -193,7 +194,7 @@ public class Menus_Script_Handler : MonoBehaviour, IinAppPurchaseEvents
 		SelteMex.MelrovikAds.onApplicationQuit () ;
 	}
 
-	void onApplicationPause(bool isPaused) 
+	void OnApplicationPause(bool isPaused) 
 	{
 		SelteMex.MelrovikAds.onApplicationPause (isPaused) ;
 	}

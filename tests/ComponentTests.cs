@@ -38,6 +38,7 @@ public class ComponentTests : GameTest
 		Assert.Equal(90, walker.eulerAngles.y, 3);
 		Run(2);
 		Assert.Equal(5, walker.position.x, 3);
+		Assert.Equal(90, walker.eulerAngles.y, 3);
 		Assert.Equal(0, animator.GetFloat("Speed"));
 		Input.Release("right");
 		Input.Hold("left");

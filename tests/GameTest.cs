@@ -42,6 +42,15 @@ public abstract class GameTest
 	protected static bool Open(GameObject level) => level.GetComponent<Button>().interactable && level.GetComponent<Image>().color.a == 1;
 	protected static bool Paused => Time.timeScale < 0.001f;
 
+	/// <summary>Runs the game to the moment, that many seconds from now, when the object turns on or off: it must not do so before.</summary>
+	protected static void Expect(string name, bool on, float seconds)
+	{
+		Run(seconds - 0.1f);
+		Assert.NotEqual(on, On(name));
+		Run(0.2f);
+		Assert.Equal(on, On(name));
+	}
+
 	/// <summary>How often the text was printed.</summary>
 	protected int Count(string text) => Regex.Matches(log.ToString(), Regex.Escape(text)).Count;
 }

@@ -14,17 +14,13 @@ public class LevelTests : GameTest
 		Load(level);
 		Assert.True(On("Loading1") && On(cutscene));
 		Assert.False(On("GameCanvas"));
-		Run(seconds - 0.1f);
-		Assert.False(On("objective_dailoug"));
-		Run(0.2f);
+		Expect("objective_dailoug", true, seconds);
 		Assert.False(On(cutscene));
 		Assert.True(On("GameCanvas") && On("objective_dailoug"));
 		Assert.Equal(text, ObjectiveText);
 		Game.Ok_dailoug_pressed();
 		Assert.False(On("objective_dailoug"));
-		Run(1.9f);
-		Assert.False(On("gp_1"));
-		Run(0.2f);
+		Expect("gp_1", true, 2);
 		Assert.True(GameButtons.All(On));
 	}
 

@@ -11,11 +11,8 @@ public class MainMenuTests : GameTest
 	{
 		Load("Main_Menu");
 		Assert.True(On("Loading1"));
-		Assert.False(On("Loading2"));
-		Run(0.2f);
-		Assert.True(On("Loading2"));
-		Run(0.85f);
-		Assert.False(On("LoadingScreen"));
+		Expect("Loading2", true, 0.2f);
+		Expect("LoadingScreen", false, 0.7f);
 		Assert.Equal(new[] { true, false }, Menu.level.Take(2).Select(Open));
 		Assert.True(On("unlockAllButton"));
 		Assert.True(On("RemoveAdsButton"));
@@ -79,10 +76,7 @@ public class MainMenuTests : GameTest
 		Menu.movement_of_other_Buttons();
 		Assert.Equal(Menu.arrow_up, Obj("arrows").GetComponent<Image>().sprite);
 		Assert.True(panel.GetBool("pop_down") && !panel.GetBool("pop_up"));
-		Run(0.9f);
-		Assert.True(On("panel"));
-		Run(0.2f);
-		Assert.False(On("panel"));
+		Expect("panel", false, 1);
 	}
 
 	[Fact]

@@ -18,14 +18,8 @@ public class TruckTests : GameTest
 		Script<LevelComplete>().BinBtnClicked();
 		Assert.True(Frozen && On("TruckAnim"));
 		Assert.False(On("TruckBody"));
-		Run(13.9f);
-		Assert.False(On("level_complete_anim"));
-		Run(0.2f);
-		Assert.True(On("level_complete_anim"));
-		Run(7.8f);
-		Assert.False(On("level_complete"));
-		Run(0.2f);
-		Assert.True(On("level_complete"));
+		Expect("level_complete_anim", true, 14);
+		Expect("level_complete", true, 7.9f);
 	}
 
 	[Fact]
@@ -33,10 +27,8 @@ public class TruckTests : GameTest
 	{
 		Load("Level3");
 		Script<LevelComplete>().BinBtnClicked();
-		Run(13.9f);
-		Assert.True(Frozen);
-		Run(0.2f);
-		Assert.False(Frozen || On("TruckAnim") || On("BinRedPointer"));
+		Expect("TruckAnim", false, 14);
+		Assert.False(Frozen || On("BinRedPointer"));
 		Assert.True(On("GarbageDropRedPointer") && On("TruckBody"));
 		Run(10);
 		Assert.False(On("level_complete"));
@@ -52,14 +44,8 @@ public class TruckTests : GameTest
 		Assert.False(On("DropBtn"));
 		Script<LevelComplete_garbageContainer>().DropBtnClicked();
 		Assert.True(Frozen && On("GarbageDrop_Truck_animation"));
-		Run(5.9f);
-		Assert.False(On("level_complete_anim"));
-		Run(0.2f);
-		Assert.True(On("level_complete_anim"));
-		Run(2.8f);
-		Assert.False(On("level_complete"));
-		Run(0.2f);
-		Assert.True(On("level_complete"));
+		Expect("level_complete_anim", true, 6);
+		Expect("level_complete", true, 2.9f);
 	}
 
 	[Fact]
@@ -68,14 +54,12 @@ public class TruckTests : GameTest
 		Load("Level2");
 		Engine.Enter(Truck, Obj("ReverseParkingCube"));
 		Assert.True(Frozen && On("Image1"));
-		Run(0.75f);
-		Assert.True(On("Image2") && !On("Image1"));
-		Run(2.1f);
-		Assert.True(On("Image5") && !On("Image4"));
-		Run(1.4f);
-		Assert.True(On("Image5") && Frozen);
-		Run(0.2f);
-		Assert.False(On("Image5") || On("ReverseParkingCube") || Frozen);
+		Expect("Image2", true, 0.7f);
+		Assert.False(On("Image1"));
+		Expect("Image5", true, 2);
+		Assert.False(On("Image4"));
+		Expect("Image5", false, 1.4f);
+		Assert.False(On("ReverseParkingCube") || Frozen);
 	}
 
 	[Fact]

@@ -37,6 +37,7 @@ namespace SWS
 				float part = Vector3.Distance(waypoints[i - 1], waypoints[i]);
 				if (distance <= part || i == waypoints.Length - 1)
 				{
+					transform.position = waypoints[i - 1];
 					transform.LookAt(waypoints[i]);
 					transform.position = waypoints[i - 1] + (waypoints[i] - waypoints[i - 1]).normalized * System.Math.Min(distance, part);
 					return;

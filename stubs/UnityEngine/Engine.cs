@@ -42,8 +42,7 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = step * Time.timeScale;
 			time += Time.deltaTime;
-			var scripts = Scripts();
-			foreach (var script in scripts.Where(s => !s.awoken)) { script.awoken = true; script.Call("Awake", null); }
+			foreach (var script in Scripts().Where(s => !s.awoken)) { script.awoken = true; script.Call("Awake", null); }
 			foreach (var script in Scripts().Where(s => s.awoken && !s.started)) { script.started = true; script.Call("Start", null); }
 			foreach (var (a, b) in touching.ToList())
 			{

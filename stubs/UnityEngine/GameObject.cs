@@ -128,6 +128,7 @@ namespace UnityEngine
 
 	public class WaitForEndOfFrame { }
 
+	/// <summary>Each object keeps its own world position and angles; a parent only groups its children.</summary>
 	public class Transform : Component
 	{
 		public Vector3 position;

@@ -109,13 +109,13 @@ namespace UnityEngine
 		public bool isKinematic;
 		public Vector3 velocity;
 
-		/// <summary>Pushes the body away from the centre, weaker with distance, with an upward lift.</summary>
+		/// <summary>Pushes the body away from the centre, moved down by upwardsModifier for lift, weaker with distance.</summary>
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
-			var away = transform.position - explosionPosition;
-			if (away.magnitude > explosionRadius) return;
-			var push = (away.normalized + new Vector3(0, upwardsModifier / explosionRadius, 0)).normalized;
-			velocity = velocity + push * (explosionForce * (1 - away.magnitude / explosionRadius));
+			float distance = Vector3.Distance(transform.position, explosionPosition);
+			if (distance > explosionRadius) return;
+			var push = (transform.position - explosionPosition + new Vector3(0, upwardsModifier, 0)).normalized;
+			velocity = velocity + push * (explosionForce * (1 - distance / explosionRadius));
 		}
 	}
 

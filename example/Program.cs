@@ -20,7 +20,7 @@ Engine.onActiveChanged = o =>
 };
 PlayerPrefs.Load("PlayerPrefs.txt");
 Application.LoadLevel("Main_Menu");
-Engine.Step();
+Engine.Run(0.04f); // a frame that loads the scene, then its first frame
 
 string line;
 while ((line = Console.ReadLine()) != null && line.Trim() != "quit")

@@ -101,7 +101,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public GameObject gameObject => collider.gameObject;
 	}
 
 	public class Rigidbody : Component

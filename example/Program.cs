@@ -38,7 +38,7 @@ while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			case "enter": Engine.Enter(Find(words[1]), Find(words[2])); break;
 			case "exit": Engine.Exit(Find(words[1]), Find(words[2])); break;
 			case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); continue;
-			case "show": Console.WriteLine($"{words[1]} at {Find(words[1]).transform.position}, angles {Find(words[1]).transform.eulerAngles}"); continue;
+			case "show": var shown = Find(words[1]).transform; Console.WriteLine($"{words[1]} at {shown.position}, angles {shown.eulerAngles}"); continue;
 			case "pause": SendToAll("OnApplicationPause", true); break;
 			case "unpause": SendToAll("OnApplicationPause", false); break;
 			default: Console.WriteLine("unknown command: " + words[0]); continue;

@@ -23,7 +23,6 @@ namespace SWS
 
 		public void StartMove()
 		{
-			transform.position = waypoints[0];
 			float length = waypoints.Zip(waypoints.Skip(1), Vector3.Distance).Sum();
 			tween = new Tweener(length / speed, Place);
 			Place(0);

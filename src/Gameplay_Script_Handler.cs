@@ -77,6 +77,10 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		}
 		loadingScreenObject.SetActive (false);
 		
+		if(Application.loadedLevel > 4)
+		{
+		GameCanvas.SetActive (true);
+		}
 		if(Application.loadedLevelName == "Level5" || Application.loadedLevelName == "Level6" || Application.loadedLevelName == "Level7" || Application.loadedLevelName == "Level8")
 		{
 		display_objective_dailoug ();

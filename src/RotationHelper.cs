@@ -12,6 +12,6 @@ public class RotationHelper : MonoBehaviour
         // Adds `rotation` degrees around local X every `duration` seconds, at constant speed,
         // looping forever.
         transform.DORotate(new Vector3(rotation, 0, 0), duration, RotateMode.LocalAxisAdd)
-            .SetEase(Ease.Linear).SetLoops(-1);
+            .SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
     }
 }

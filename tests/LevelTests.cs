@@ -27,13 +27,14 @@ public class LevelTests : GameTest
 	[Theory]
 	[InlineData("Level6", "Go and Clear the garbage")]
 	[InlineData("Level9", null)]
-	public void LevelWithoutCutsceneShowsItsObjectiveAfterLoading(string level, string text)
+	public void LevelWithoutCutsceneShowsCanvasAndObjectiveAfterLoading(string level, string text)
 	{
 		Load(level);
 		Run(0.9f);
-		Assert.False(On("objective_dailoug"));
+		Assert.False(On("objective_dailoug") || On("GameCanvas"));
 		Run(0.2f);
 		Assert.False(On("LoadingScreen"));
+		Assert.True(On("GameCanvas"));
 		Assert.Equal(text != null, On("objective_dailoug"));
 		Assert.Equal(text, ObjectiveText);
 	}

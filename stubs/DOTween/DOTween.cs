@@ -10,12 +10,15 @@ namespace DG.Tweening
 
 	public enum RotateMode { LocalAxisAdd }
 
+	public enum LoopType { Restart, Incremental }
+
 	/// <summary>A tween that applies its position (seconds from its start) to its target.</summary>
 	public class Tweener
 	{
 		readonly float duration;
 		readonly Action<float> apply;
 		int loops = 1;
+		LoopType loopType;
 		bool playing = true;
 		float position;
 
@@ -29,22 +32,24 @@ namespace DG.Tweening
 		public bool IsPlaying() => playing;
 		public float Duration() => loops < 0 ? float.PositiveInfinity : duration * loops;
 
-		/// <summary>Setting it moves the target there at once, paused or not.</summary>
+		/// <summary>Setting it moves the target there at once, paused or not. Restart begins each loop
+		/// from the start again; Incremental goes on from where the last loop ended.</summary>
 		public float fullPosition
 		{
 			get => position;
 			set
 			{
 				position = Mathf.Clamp(value, 0, Duration());
-				apply(position);
+				apply(loopType == LoopType.Restart && position > duration ? position % duration : position);
 			}
 		}
 
 		public Tweener SetEase(Ease ease) => this;
 
-		public Tweener SetLoops(int loops)
+		public Tweener SetLoops(int loops, LoopType loopType = LoopType.Restart)
 		{
 			this.loops = loops;
+			this.loopType = loopType;
 			return this;
 		}
 
@@ -80,7 +85,7 @@ namespace DG.Tweening
 
 	public static class ShortcutExtensions
 	{
-		/// <summary>LocalAxisAdd: turns the target by endValue about its own axes over the duration; each loop adds as much again.</summary>
+		/// <summary>LocalAxisAdd: turns the target by endValue about its own axes over the duration.</summary>
 		public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
 		{
 			var start = target.localEulerAngles;

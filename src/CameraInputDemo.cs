@@ -11,7 +11,7 @@ public class CameraInputDemo : MonoBehaviour
 	void Start ()
     {
         // Starting and then pausing at once creates the tween but holds it until input arrives.
-        myMove = gameObject.GetComponent("splineMove") as splineMove;
+        myMove = gameObject.GetComponent<splineMove>();
         myMove.StartMove();
         myMove.Pause(0);
 	}

@@ -46,8 +46,6 @@ namespace UnityEngine
 
 		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
-
 		public T GetComponentInChildren<T>() where T : class
 		{
 			if (!activeInHierarchy) return null;

@@ -228,12 +228,12 @@ public class Gameplay_Script_Handler : MonoBehaviour
     public void Ok_dailoug_pressed()
     {
         objective_dailoug.SetActive(false);
-        StartCoroutine(disable_game_play_buttons_on_start(2f));
+        StartCoroutine(show_game_play_buttons_after(2f));
     }
 
-    IEnumerator disable_game_play_buttons_on_start(float disable_time)
+    IEnumerator show_game_play_buttons_after(float delay_time)
     {
-        yield return new WaitForSeconds(disable_time);
+        yield return new WaitForSeconds(delay_time);
         show_all_game_play_buttons();
     }
 
